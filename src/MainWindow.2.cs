@@ -74,7 +74,7 @@ namespace EMLConverterWizard
                             {
                                 IList attachName = extractor.GetAttachNames();
                                 // Creates a filefolder
-                                string strDirectory = folderPath + "PDF_Attachments";
+                                string strDirectory = folderPath + Path.DirectorySeparatorChar + "PDF_Attachments";
 
                                 // Check to see if Directory exists, if not create it
                                 if (!Directory.Exists(strDirectory))
@@ -111,7 +111,7 @@ namespace EMLConverterWizard
                                         string strFileName = strTemp;
 
                                         // Check if file already exists, if yes change name
-                                        if (File.Exists(strDirectory + @"\" + strFileName))
+                                        if (File.Exists(strDirectory + Path.DirectorySeparatorChar + strFileName))
                                         {
                                             // On a name clash a numeric prefix is tried from 1 to
                                             // 999. If "report.txt" and "1.report.txt" exist, the
@@ -124,14 +124,14 @@ namespace EMLConverterWizard
                                                 // so prefixes don't pile up as "2.1.report.txt".
                                                 strFileName = strTemp;
                                                 strFileName = k.ToString() + "." + strFileName;
-                                                if (File.Exists(strDirectory + @"\" + strFileName))
+                                                if (File.Exists(strDirectory + Path.DirectorySeparatorChar + strFileName))
                                                     continue;
                                                 break;
                                             }
                                         }
 
                                         // create new file
-                                        FileStream outFile = new FileStream(strDirectory + @"\" + strFileName,
+                                        FileStream outFile = new FileStream(strDirectory + Path.DirectorySeparatorChar + strFileName,
                                                                             FileMode.Create);
 
                                         // copy bytes from attachment stream to file stream
@@ -205,7 +205,7 @@ namespace EMLConverterWizard
                             // gives "C:\Docs", and a path with no later backslash gives "C:\".
                             if (this.c0b31d1773dc79d316a440c53006f6a76.Length == 0)
                             {
-                                int iSeparator = this.srcMboxFiles[i].ToString().IndexOf(@"\", 3);
+                                int iSeparator = this.srcMboxFiles[i].ToString().IndexOf(Path.DirectorySeparatorChar, 3);
                                 if (iSeparator != -1)
                                 {
                                     this.strSourceDirectory = this.srcMboxFiles[i].ToString().Substring(0, iSeparator);
@@ -222,7 +222,7 @@ namespace EMLConverterWizard
                         {
                         }
 
-                        int iLastIndex = Convert.ToInt32(this.srcMboxFiles[i].ToString().LastIndexOf('\\'));
+                        int iLastIndex = Convert.ToInt32(this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar));
                         if (iLastIndex != -1)
                         {
                             this.ce722e0cc8df86e6bc6a038bcd61ec1fb = this.srcMboxFiles[i].ToString().Substring(0, iLastIndex);
@@ -245,7 +245,7 @@ namespace EMLConverterWizard
                         // The output root is the chosen output folder plus the last segment of the
                         // source directory. Source "C:\Docs" with output "D:\Out" gives
                         // "D:\Out\Docs".
-                        iLastIndex = Convert.ToInt32(this.strSourceDirectory.ToString().LastIndexOf('\\'));
+                        iLastIndex = Convert.ToInt32(this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar));
                         if (iLastIndex != -1)
                         {
                             strTemp = this.strSourceDirectory.ToString().Substring(iLastIndex + 1);
@@ -253,7 +253,7 @@ namespace EMLConverterWizard
 
                             try
                             {
-                                strDestination = this.c852eab7e40b3508d6be5ceb5cd55db97.Text + "\\" + strDestination;
+                                strDestination = this.c852eab7e40b3508d6be5ceb5cd55db97.Text + Path.DirectorySeparatorChar + strDestination;
                                 if (!Directory.Exists(strDestination))
                                     Directory.CreateDirectory(strDestination);
                             }
@@ -271,26 +271,26 @@ namespace EMLConverterWizard
                             // backslash after it. With source "C:\Docs" (length 7),
                             // "C:\Docs\a\b\x.pdf" gives "a\b\x.pdf".
                             string strNewfolders = this.srcMboxFiles[i].ToString().Substring(nLength + 1);
-                            iLastIndex = Convert.ToInt32(this.strSourceDirectory.ToString().LastIndexOf('\\'));
+                            iLastIndex = Convert.ToInt32(this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar));
                             // Each pass takes one folder segment off the front and creates it
                             // under the destination. The last segment has no trailing backslash,
                             // so the file name is never made into a folder. The example above ends
                             // at "D:\Out\Docs\a\b".
                             while (iLastIndex != -1)
                             {
-                                iLastIndex = strNewfolders.IndexOf('\\');
+                                iLastIndex = strNewfolders.IndexOf(Path.DirectorySeparatorChar);
 
                                 if (iLastIndex != -1)
                                 {
                                     string strNewFolderName = strNewfolders.Substring(0, iLastIndex);
-                                    if (!(Directory.Exists(strDestination + @"\" + strNewFolderName)))
+                                    if (!(Directory.Exists(strDestination + Path.DirectorySeparatorChar + strNewFolderName)))
                                     {
-                                        strDestination = strDestination + @"\" + strNewFolderName;
+                                        strDestination = strDestination + Path.DirectorySeparatorChar + strNewFolderName;
                                         DirectoryInfo di = Directory.CreateDirectory(strDestination);
                                     }
                                     else
                                     {
-                                        strDestination = strDestination + @"\" + strNewFolderName;
+                                        strDestination = strDestination + Path.DirectorySeparatorChar + strNewFolderName;
                                     }
 
                                     // The segment and its backslash are removed, so the next
@@ -308,7 +308,7 @@ namespace EMLConverterWizard
                         // This counter restarts at 1 whenever a file's folder differs from the
                         // previous file's, and otherwise increments. The very first file gets 1,
                         // because the previous path starts empty.
-                        iLastIndex = this.srcMboxFiles[i].ToString().LastIndexOf('\\');
+                        iLastIndex = this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iLastIndex != -1)
                         {
                             strLastPath = this.srcMboxFiles[i].ToString().Substring(0, iLastIndex);
@@ -507,7 +507,7 @@ namespace EMLConverterWizard
                     if (TotalFileCount > 0)
                     {
                         // The input folder shown is the folder of the first selected file.
-                        int j = str[0].ToString().LastIndexOf('\\');
+                        int j = str[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             string InputFolder = str[0].Substring(0, j);
@@ -574,7 +574,7 @@ namespace EMLConverterWizard
                     if (strSource.ToLower().EndsWith(".pdf"))
                     {
                         string fName = string.Empty;
-                        int idxf = Convert.ToInt32(strSource.ToString().LastIndexOf('\\'));
+                        int idxf = Convert.ToInt32(strSource.ToString().LastIndexOf(Path.DirectorySeparatorChar));
                         if (idxf != -1)
                         {
                             fName = strSource.ToString().Substring(idxf + 1);
@@ -624,7 +624,7 @@ namespace EMLConverterWizard
 
                     strSource = Subfolders[i];
                     string foldername = string.Empty;
-                    int idxf = Convert.ToInt32(strSource.ToString().LastIndexOf('\\'));
+                    int idxf = Convert.ToInt32(strSource.ToString().LastIndexOf(Path.DirectorySeparatorChar));
                     if (idxf != -1)
                     {
                         foldername = strSource.ToString().Substring(idxf + 1);
@@ -713,7 +713,7 @@ namespace EMLConverterWizard
                     if (str.Length > 0)
                     {
                         string strfilepath = string.Empty;
-                        int j = str[0].ToString().LastIndexOf('\\');
+                        int j = str[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             strfilepath = str[0].ToString().Substring(0, j + 1);
@@ -734,7 +734,7 @@ namespace EMLConverterWizard
                             {
                                 strsingleMbx = str[i];
                                 string strText = string.Empty;
-                                int iLastIndex = Convert.ToInt32(strsingleMbx.ToString().LastIndexOf('\\'));
+                                int iLastIndex = Convert.ToInt32(strsingleMbx.ToString().LastIndexOf(Path.DirectorySeparatorChar));
                                 if (iLastIndex != -1)
                                 {
                                     strText = strsingleMbx.ToString().Substring(iLastIndex + 1);
