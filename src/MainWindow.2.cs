@@ -443,20 +443,22 @@ namespace EMLConverterWizard
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            MessageBox.Show(Application.ProductName + " " + Application.ProductVersion, this.c1c898c8ddf19ee024e1797c90c93a3c5);
         }
 
         #endregion
 
         private void exportAttachmentsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            
+            RunButton_Click(sender, e);
         }
 
         #region btnOutputFolder_Click
 
         private void btnOutputFolder_Click(object sender, EventArgs e)
         {
+            if (this.folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+                this.c852eab7e40b3508d6be5ceb5cd55db97.Text = this.folderBrowserDialog1.SelectedPath;
         }
 
         #endregion

@@ -125,6 +125,26 @@ namespace EMLConverterWizard.Tests
             }
         }
 
+        [Fact]
+        public void OutputFolderButton_PutsTheChosenFolderIntoTheOutputBox()
+        {
+            Directory.CreateDirectory(Path.Combine(root, "out"));
+            using (MainWindow window = NewWindow())
+            using (new BoxAnswerer(window))
+            {
+                Field<FolderBrowserDialog>(window, "folderBrowserDialog1").SelectedPath = Path.Combine(root, "out");
+                Field<Button>(window, "btnOutputFolder").PerformClick();
+
+                Assert.Equal(Path.Combine(root, "out"), Field<TextBox>(window, "c852eab7e40b3508d6be5ceb5cd55db97").Text);
+            }
+        }
+
+        [Fact]
+        public void HelpFileLiesBesideTheProgram()
+        {
+            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "help.chm")));
+        }
+
         private static MainWindow NewWindow()
         {
             // Application.Run installs this context in the program; the scan's worker reports back through it.
@@ -172,7 +192,7 @@ namespace EMLConverterWizard.Tests
         }
 
         /// <summary>
-        /// Presses the button of every message box that opens beside the window, as a user would.
+        /// Presses the default button of every box that opens beside the window, as a user would.
         /// </summary>
         private sealed class BoxAnswerer : IDisposable
         {
@@ -195,7 +215,7 @@ namespace EMLConverterWizard.Tests
                         {
                             foreach (Form box in Application.OpenForms.Cast<Form>().ToArray())
                             {
-                                Button button = box.Controls.OfType<Button>().FirstOrDefault();
+                                IButtonControl button = box.AcceptButton;
                                 if (box != window && button != null && Remember(box))
                                     box.BeginInvoke(new MethodInvoker(button.PerformClick));
                             }
