@@ -41,7 +41,7 @@ namespace EMLConverterWizard
                 for (int i = 0; i < files.Length; i++)
                 {
                     // Any failure on one document (unreadable PDF, locked output file) is
-                    // swallowed, and the loop moves on to the next document.
+                    // shown in a box, and the loop moves on to the next document.
                     try
                     {
                         strTreePath = files[i];
@@ -130,43 +130,45 @@ namespace EMLConverterWizard
                                             }
                                         }
 
-                                        // create new file
-                                        FileStream outFile = new FileStream(strDirectory + Path.DirectorySeparatorChar + strFileName,
-                                                                            FileMode.Create);
-
-                                        // copy bytes from attachment stream to file stream
-                                        byte[] data = new byte[4096];
-                                        // The stream is rewound because the extractor may leave
-                                        // its position at the end, which would make the first Read
-                                        // return 0 and write an empty file.
-                                        streams[j].Position = 0;
-                                        while (true)
+                                        // create new file; the using block closes it even when the
+                                        // copy fails
+                                        using (FileStream outFile = new FileStream(strDirectory + Path.DirectorySeparatorChar + strFileName,
+                                                                                   FileMode.Create))
                                         {
-                                            int bytesRead = streams[j].Read(data, 0, 4096);
+                                            // copy bytes from attachment stream to file stream
+                                            byte[] data = new byte[4096];
+                                            // The stream is rewound because the extractor may leave
+                                            // its position at the end, which would make the first Read
+                                            // return 0 and write an empty file.
+                                            streams[j].Position = 0;
+                                            while (true)
+                                            {
+                                                int bytesRead = streams[j].Read(data, 0, 4096);
 
-                                            // Read returns 0 only at the end of the stream, which
-                                            // ends the copy.
-                                            if (bytesRead < 1)
-                                                break;
+                                                // Read returns 0 only at the end of the stream, which
+                                                // ends the copy.
+                                                if (bytesRead < 1)
+                                                    break;
 
-                                            outFile.Write(data, 0, bytesRead);
+                                                outFile.Write(data, 0, bytesRead);
+                                            }
                                         }
 
-                                        // close file stream
-                                        outFile.Close();
-
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        TopMostMessageBox.Show(ex.Message, this.c1c898c8ddf19ee024e1797c90c93a3c5);
                                     }
 
                                 }
                             }
 
+                            extractor.Close();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        TopMostMessageBox.Show(ex.Message, this.c1c898c8ddf19ee024e1797c90c93a3c5);
                     }
                 }
             }
@@ -601,6 +603,7 @@ namespace EMLConverterWizard
                                 else
                                     strText = fName + "  (" + extractor.GetAttachNames().Count + " Attachments)";
                             }
+                            extractor.Close();
                         }
                         catch
                         {
@@ -769,6 +772,7 @@ namespace EMLConverterWizard
                                         else
                                             strMbx = strMbx + "  (" + extractor.GetAttachNames().Count + " Attachments)";
                                     }
+                                    extractor.Close();
                                 }
                                 catch
                                 {

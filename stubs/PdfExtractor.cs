@@ -50,5 +50,15 @@ namespace Aspose.Pdf.Facades
         {
             return attachments.ToArray();
         }
+
+        /// <summary>
+        /// Releases the bound PDF and what was read from it.
+        /// </summary>
+        public void Close()
+        {
+            pdfPath = null;
+            attachNames.Clear();
+            attachments.Clear();
+        }
     }
 }

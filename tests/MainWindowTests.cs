@@ -61,6 +61,23 @@ namespace EMLConverterWizard.Tests
         }
 
         [Fact]
+        public void Export_ShowsAFailedWriteInABox()
+        {
+            string pdf = Copy("one.pdf", "b_mbx.pdf");
+            Directory.CreateDirectory(Path.Combine(root, "folder", "PDF_Attachments", "b.txt"));
+            Directory.CreateDirectory(Path.Combine(root, "file"));
+            File.WriteAllText(Path.Combine(root, "file", "PDF_Attachments"), "");
+            using (MainWindow window = NewWindow())
+            using (BoxAnswerer answerer = new BoxAnswerer(window))
+            {
+                window.ReadFolderStructure(1, 6, Path.Combine(root, "folder"), pdf, "");
+                window.ReadFolderStructure(1, 6, Path.Combine(root, "file"), pdf, "");
+
+                Assert.Equal(2, answerer.Answered);
+            }
+        }
+
+        [Fact]
         public void FolderScan_ListsMbxPdfsWithTheirCountsAndLeavesOutFoldersWithoutOne()
         {
             Copy("two.pdf", "in/a_mbx.pdf");
