@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 using System.ComponentModel;
-using System.Security.Permissions;
 
 namespace EMLConverterWizard
 {
@@ -14,14 +13,12 @@ namespace EMLConverterWizard
         {
             try
             {
-                string strSource;
-
-                strSource = strTreePath.ToString();
+                string strSource = strTreePath;
 
                 FileAttributes attr = File.GetAttributes(strSource);
                 // Directory or file is decided by whether the attribute text contains "Directory",
                 // so a folder path lists its files and a file path is handled as a one-item list.
-                bool bfile = !((attr.ToString()).IndexOf("Directory") != -1);
+                bool bfile = attr.ToString().IndexOf("Directory") == -1;
                 string[] files;
                 if (!bfile)
                 {
@@ -79,7 +76,7 @@ namespace EMLConverterWizard
                                 // Check to see if Directory exists, if not create it
                                 if (!Directory.Exists(strDirectory))
                                 {
-                                    DirectoryInfo di = Directory.CreateDirectory(strDirectory);
+                                    Directory.CreateDirectory(strDirectory);
                                 }
 
                                 // get all the attachment streams
@@ -143,7 +140,7 @@ namespace EMLConverterWizard
                                             streams[j].Position = 0;
                                             while (true)
                                             {
-                                                int bytesRead = streams[j].Read(data, 0, 4096);
+                                                int bytesRead = streams[j].Read(data, 0, data.Length);
 
                                                 // Read returns 0 only at the end of the stream, which
                                                 // ends the copy.
@@ -224,7 +221,7 @@ namespace EMLConverterWizard
                         {
                         }
 
-                        int iLastIndex = Convert.ToInt32(this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar));
+                        int iLastIndex = this.srcMboxFiles[i].ToString().LastIndexOf(Path.DirectorySeparatorChar);
                         if (iLastIndex != -1)
                         {
                             this.ce722e0cc8df86e6bc6a038bcd61ec1fb = this.srcMboxFiles[i].ToString().Substring(0, iLastIndex);
@@ -247,10 +244,10 @@ namespace EMLConverterWizard
                         // The output root is the chosen output folder plus the last segment of the
                         // source directory. Source "C:\Docs" with output "D:\Out" gives
                         // "D:\Out\Docs".
-                        iLastIndex = Convert.ToInt32(this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar));
+                        iLastIndex = this.strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                         if (iLastIndex != -1)
                         {
-                            strTemp = this.strSourceDirectory.ToString().Substring(iLastIndex + 1);
+                            strTemp = this.strSourceDirectory.Substring(iLastIndex + 1);
                             strDestination = strTemp;
 
                             try
@@ -273,7 +270,7 @@ namespace EMLConverterWizard
                             // backslash after it. With source "C:\Docs" (length 7),
                             // "C:\Docs\a\b\x.pdf" gives "a\b\x.pdf".
                             string strNewfolders = this.srcMboxFiles[i].ToString().Substring(nLength + 1);
-                            iLastIndex = Convert.ToInt32(this.strSourceDirectory.ToString().LastIndexOf(Path.DirectorySeparatorChar));
+                            iLastIndex = this.strSourceDirectory.LastIndexOf(Path.DirectorySeparatorChar);
                             // Each pass takes one folder segment off the front and creates it
                             // under the destination. The last segment has no trailing backslash,
                             // so the file name is never made into a folder. The example above ends
@@ -288,7 +285,7 @@ namespace EMLConverterWizard
                                     if (!(Directory.Exists(strDestination + Path.DirectorySeparatorChar + strNewFolderName)))
                                     {
                                         strDestination = strDestination + Path.DirectorySeparatorChar + strNewFolderName;
-                                        DirectoryInfo di = Directory.CreateDirectory(strDestination);
+                                        Directory.CreateDirectory(strDestination);
                                     }
                                     else
                                     {
@@ -377,7 +374,7 @@ namespace EMLConverterWizard
                 {
                     // While the background thread runs, closing is always cancelled. The thread is
                     // suspended only while the message is up, then resumed.
-                    if (this.cd9cf86df03d32482aa7361b88d816a02 != null && this.cd9cf86df03d32482aa7361b88d816a02.IsAlive == true)
+                    if (this.cd9cf86df03d32482aa7361b88d816a02 != null && this.cd9cf86df03d32482aa7361b88d816a02.IsAlive)
                     {
                         if (this.cd9cf86df03d32482aa7361b88d816a02 != null)
                             this.cd9cf86df03d32482aa7361b88d816a02.Suspend();
@@ -385,7 +382,7 @@ namespace EMLConverterWizard
                         string str = "A deposit is in progress.\nYou are sure you want to cancel it ?";
 
                         MessageBoxButtons buttons = MessageBoxButtons.OK;
-                        DialogResult result = MessageBox.Show(str, this.c1c898c8ddf19ee024e1797c90c93a3c5, buttons, MessageBoxIcon.Warning);
+                        MessageBox.Show(str, this.c1c898c8ddf19ee024e1797c90c93a3c5, buttons, MessageBoxIcon.Warning);
 
                         if (this.cd9cf86df03d32482aa7361b88d816a02 != null)
                             this.cd9cf86df03d32482aa7361b88d816a02.Resume();
@@ -486,7 +483,7 @@ namespace EMLConverterWizard
 
         private void orderToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process process = System.Diagnostics.Process.Start(new ProcessStartInfo("[string 11099]"));
+            System.Diagnostics.Process.Start(new ProcessStartInfo("[string 11099]"));
         }
 
         private void websiteToolStripMenuItem_Click(object sender, EventArgs e)
@@ -511,7 +508,7 @@ namespace EMLConverterWizard
                     if (TotalFileCount > 0)
                     {
                         // The input folder shown is the folder of the first selected file.
-                        int j = str[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int j = str[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
                             string InputFolder = str[0].Substring(0, j);
@@ -578,10 +575,10 @@ namespace EMLConverterWizard
                     if (strSource.ToLower().EndsWith(".pdf"))
                     {
                         string fName = string.Empty;
-                        int idxf = Convert.ToInt32(strSource.ToString().LastIndexOf(Path.DirectorySeparatorChar));
+                        int idxf = strSource.LastIndexOf(Path.DirectorySeparatorChar);
                         if (idxf != -1)
                         {
-                            fName = strSource.ToString().Substring(idxf + 1);
+                            fName = strSource.Substring(idxf + 1);
                         }
                         string strText = fName;
 
@@ -629,10 +626,10 @@ namespace EMLConverterWizard
 
                     strSource = Subfolders[i];
                     string foldername = string.Empty;
-                    int idxf = Convert.ToInt32(strSource.ToString().LastIndexOf(Path.DirectorySeparatorChar));
+                    int idxf = strSource.LastIndexOf(Path.DirectorySeparatorChar);
                     if (idxf != -1)
                     {
-                        foldername = strSource.ToString().Substring(idxf + 1);
+                        foldername = strSource.Substring(idxf + 1);
                     }
 
                     try
@@ -658,7 +655,7 @@ namespace EMLConverterWizard
                             if (b)
                             {
                                 string strText = foldername;
-                                object treeNode = this.Invoke(new Add(Add1), rootNode, strText, 2, 2);
+                                this.Invoke(new Add(Add1), rootNode, strText, 2, 2);
                                 TreeNode newFolder = this.cae9e60a6c72374e3e09672fb1349bac5;
                                 // Folder tags end with a backslash, so they can be told apart from
                                 // file tags.
@@ -696,10 +693,7 @@ namespace EMLConverterWizard
                     this.Invoke(new Add(Add1), null, System.Environment.MachineName, 0, 0);
                     firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
 
-                    string str = string.Empty;
-                    str = strSourceDirectory;
-
-                    this.Invoke(new Add(Add1), firstExpNode, str, 2, 2);
+                    this.Invoke(new Add(Add1), firstExpNode, strSourceDirectory, 2, 2);
 
                     firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
                     firstExpNode.Tag = strSourceDirectory;
@@ -717,12 +711,10 @@ namespace EMLConverterWizard
                     int TotalFileCount = str.Length;
                     if (str.Length > 0)
                     {
-                        string strfilepath = string.Empty;
-                        int j = str[0].ToString().LastIndexOf(Path.DirectorySeparatorChar);
+                        int j = str[0].LastIndexOf(Path.DirectorySeparatorChar);
                         if (j != -1)
                         {
-                            strfilepath = str[0].ToString().Substring(0, j + 1);
-                            strSourceDirectory = str[0].ToString().Substring(0, j);
+                            strSourceDirectory = str[0].Substring(0, j);
 
                             this.Invoke(new Add(Add1), null, System.Environment.MachineName, 0, 0);
                             firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
@@ -739,10 +731,10 @@ namespace EMLConverterWizard
                             {
                                 strsingleMbx = str[i];
                                 string strText = string.Empty;
-                                int iLastIndex = Convert.ToInt32(strsingleMbx.ToString().LastIndexOf(Path.DirectorySeparatorChar));
+                                int iLastIndex = strsingleMbx.LastIndexOf(Path.DirectorySeparatorChar);
                                 if (iLastIndex != -1)
                                 {
-                                    strText = strsingleMbx.ToString().Substring(iLastIndex + 1);
+                                    strText = strsingleMbx.Substring(iLastIndex + 1);
                                 }
 
                                 // A trailing ".mbox" is removed from the displayed name. The
@@ -780,7 +772,7 @@ namespace EMLConverterWizard
 
                                 // Each file is added under the source directory node. The returned
                                 // node is taken from the field, not from the Invoke result.
-                                object treeNode = this.Invoke(new Add(Add1), firstExpNode, strMbx, 23, 23);
+                                this.Invoke(new Add(Add1), firstExpNode, strMbx, 23, 23);
                                
                                 TreeNode newFolder = this.cae9e60a6c72374e3e09672fb1349bac5;
                                 newFolder.Tag = strsingleMbx;
@@ -808,8 +800,7 @@ namespace EMLConverterWizard
                 // before touching controls.
                 if (this.c4329466aa34e55505663b46e4e04a1a3.InvokeRequired)
                 {
-                    CrossThreadAppStart tr = new CrossThreadAppStart(EnableButton);
-                    object test = this.Invoke(tr, new object[] { });
+                    this.Invoke(new CrossThreadAppStart(EnableButton));
                 }
                 else
                 {

@@ -9,7 +9,7 @@ namespace EMLConverterWizard
         /// </summary>
         private void RunButton_Click(object sender, EventArgs e)
         {
-            bool val = CheckInput();
+            CheckInput();
             UpdateControls();
         }
     }
