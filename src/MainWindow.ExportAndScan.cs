@@ -9,7 +9,7 @@ namespace EMLConverterWizard
 {
     public partial class MainWindow
     {
-        public void ReadFolderStructure(int num, int iSavingType, string folderPath, string strTreePath, string strCurrentFolder)
+        public void SaveAttachments(int num, int iSavingType, string folderPath, string strTreePath, string strCurrentFolder)
         {
             try
             {
@@ -177,7 +177,7 @@ namespace EMLConverterWizard
         #region search files
 
         /// <summary>
-        /// Runs every selected file through ReadFolderStructure, writing output under the chosen
+        /// Runs every selected file through SaveAttachments, writing output under the chosen
         /// output folder in a layout that mirrors each file's folder below the source directory.
         /// Afterwards it shows the result messages and opens the output folder.
         /// </summary>
@@ -186,8 +186,8 @@ namespace EMLConverterWizard
             try
             {
                 int nLength = this.strSourceDirectory.Length;
-                string strlastpath = string.Empty;
-                int iUseSeparateFolders = 0;
+                string strPreviousPath = string.Empty;
+                int iFileNumberInFolder = 0;
                 
                 for (int i = 0; i < this.srcMboxFiles.Count; i++)
                 {
@@ -311,20 +311,20 @@ namespace EMLConverterWizard
                         if (iLastIndex != -1)
                         {
                             strLastPath = this.srcMboxFiles[i].ToString().Substring(0, iLastIndex);
-                            if (strLastPath != strlastpath && strlastpath.Length != 0)
-                                iUseSeparateFolders = 1;
+                            if (strLastPath != strPreviousPath && strPreviousPath.Length != 0)
+                                iFileNumberInFolder = 1;
                             else
-                                iUseSeparateFolders++;
+                                iFileNumberInFolder++;
                             // Remembered so the next file can be compared with this one's folder.
-                            strlastpath = strLastPath;
+                            strPreviousPath = strLastPath;
                         }
                         else
-                            iUseSeparateFolders = i;
+                            iFileNumberInFolder = i;
 
                         // The folder's running count is passed in, so the limit on the number of
-                        // files inside ReadFolderStructure applies per folder when files are
+                        // files inside SaveAttachments applies per folder when files are
                         // passed one at a time.
-                        ReadFolderStructure(iUseSeparateFolders, 6, strDestination, this.srcMboxFiles[i].ToString(), "");
+                        SaveAttachments(iFileNumberInFolder, 6, strDestination, this.srcMboxFiles[i].ToString(), "");
                     }
                     catch
                     {
@@ -422,7 +422,7 @@ namespace EMLConverterWizard
         /// Returns everything before the last backslash, that is the folder part, not the name.
         /// "C:\a\b.pdf" gives "C:\a". Text without a backslash comes back unchanged.
         /// </summary>
-        private string GetFileNameWithoutExtension(string str)
+        private string GetDirectoryPart(string str)
         {
 
             int dir = str.LastIndexOf(@"\");
@@ -533,7 +533,7 @@ namespace EMLConverterWizard
         /// an empty tree becomes the root, whatever treeNodes holds, so treeNodes may be null only
         /// on that first call.
         /// </summary>
-        public void Add1(TreeNode treeNodes, string strSource, int iImage, int yImage)
+        public void AddNode(TreeNode treeNodes, string strSource, int iImage, int yImage)
         {
             this.c9da7481d59006cfc4c85138cf64aef25.Text = strSource + "[string 11337]";
 
@@ -606,7 +606,7 @@ namespace EMLConverterWizard
                         {
                         }
 
-                        this.Invoke(new Add(Add1), rootNode, strText, 23, 23);
+                        this.Invoke(new Add(AddNode), rootNode, strText, 23, 23);
 
                         // Must be read right after the Invoke above, before any other add replaces
                         // the field.
@@ -655,7 +655,7 @@ namespace EMLConverterWizard
                             if (b)
                             {
                                 string strText = foldername;
-                                this.Invoke(new Add(Add1), rootNode, strText, 2, 2);
+                                this.Invoke(new Add(AddNode), rootNode, strText, 2, 2);
                                 TreeNode newFolder = this.cae9e60a6c72374e3e09672fb1349bac5;
                                 // Folder tags end with a backslash, so they can be told apart from
                                 // file tags.
@@ -690,10 +690,10 @@ namespace EMLConverterWizard
                 // directory, then a recursive scan of the input folder.
                 if (!this.cb7ba01cc586ea452c0eab5e12aadc7e0)
                 {
-                    this.Invoke(new Add(Add1), null, System.Environment.MachineName, 0, 0);
+                    this.Invoke(new Add(AddNode), null, System.Environment.MachineName, 0, 0);
                     firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
 
-                    this.Invoke(new Add(Add1), firstExpNode, strSourceDirectory, 2, 2);
+                    this.Invoke(new Add(AddNode), firstExpNode, strSourceDirectory, 2, 2);
 
                     firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
                     firstExpNode.Tag = strSourceDirectory;
@@ -716,10 +716,10 @@ namespace EMLConverterWizard
                         {
                             strSourceDirectory = str[0].Substring(0, j);
 
-                            this.Invoke(new Add(Add1), null, System.Environment.MachineName, 0, 0);
+                            this.Invoke(new Add(AddNode), null, System.Environment.MachineName, 0, 0);
                             firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
 
-                            this.Invoke(new Add(Add1), firstExpNode, strSourceDirectory, 2, 2);
+                            this.Invoke(new Add(AddNode), firstExpNode, strSourceDirectory, 2, 2);
                             firstExpNode = this.cae9e60a6c72374e3e09672fb1349bac5;
                             firstExpNode.Tag = strSourceDirectory;
 
@@ -772,7 +772,7 @@ namespace EMLConverterWizard
 
                                 // Each file is added under the source directory node. The returned
                                 // node is taken from the field, not from the Invoke result.
-                                this.Invoke(new Add(Add1), firstExpNode, strMbx, 23, 23);
+                                this.Invoke(new Add(AddNode), firstExpNode, strMbx, 23, 23);
                                
                                 TreeNode newFolder = this.cae9e60a6c72374e3e09672fb1349bac5;
                                 newFolder.Tag = strsingleMbx;

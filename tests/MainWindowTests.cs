@@ -27,7 +27,7 @@ namespace EMLConverterWizard.Tests
         {
             string pdf = Copy("two.pdf", "a_mbx.pdf");
             using (MainWindow window = NewWindow())
-                window.ReadFolderStructure(1, 6, Path.Combine(root, "out"), pdf, "");
+                window.SaveAttachments(1, 6, Path.Combine(root, "out"), pdf, "");
 
             Assert.Equal(new[] { "PDF_Attachments/a1.txt" }, FilesUnder("out"));
             Assert.Equal("first attachment\n", File.ReadAllText(Path.Combine(root, "out", "PDF_Attachments", "a1.txt")));
@@ -39,8 +39,8 @@ namespace EMLConverterWizard.Tests
             string pdf = Copy("one.pdf", "b_mbx.pdf");
             using (MainWindow window = NewWindow())
             {
-                window.ReadFolderStructure(1, 6, Path.Combine(root, "out"), pdf, "");
-                window.ReadFolderStructure(1, 6, Path.Combine(root, "out"), pdf, "");
+                window.SaveAttachments(1, 6, Path.Combine(root, "out"), pdf, "");
+                window.SaveAttachments(1, 6, Path.Combine(root, "out"), pdf, "");
             }
 
             Assert.Equal(new[] { "PDF_Attachments/1.b.txt", "PDF_Attachments/b.txt" }, FilesUnder("out"));
@@ -52,9 +52,9 @@ namespace EMLConverterWizard.Tests
             string pdf = Copy("one.pdf", "b_mbx.pdf");
             using (MainWindow window = NewWindow())
             {
-                window.ReadFolderStructure(5, 6, Path.Combine(root, "fifth"), pdf, "");
+                window.SaveAttachments(5, 6, Path.Combine(root, "fifth"), pdf, "");
                 SetField(window, "c9440d8156aada2751abd81d0039a9c90", true);
-                window.ReadFolderStructure(1, 6, Path.Combine(root, "stopped"), pdf, "");
+                window.SaveAttachments(1, 6, Path.Combine(root, "stopped"), pdf, "");
             }
 
             Assert.Empty(FilesUnder(""));
@@ -70,8 +70,8 @@ namespace EMLConverterWizard.Tests
             using (MainWindow window = NewWindow())
             using (BoxAnswerer answerer = new BoxAnswerer(window))
             {
-                window.ReadFolderStructure(1, 6, Path.Combine(root, "folder"), pdf, "");
-                window.ReadFolderStructure(1, 6, Path.Combine(root, "file"), pdf, "");
+                window.SaveAttachments(1, 6, Path.Combine(root, "folder"), pdf, "");
+                window.SaveAttachments(1, 6, Path.Combine(root, "file"), pdf, "");
 
                 Assert.Equal(2, answerer.Answered);
             }
