@@ -610,8 +610,8 @@ namespace EMLConverterWizard
 
                         // Must be read right after the Invoke above, before any other add replaces
                         // the field.
-                        TreeNode newFolder = this.cae9e60a6c72374e3e09672fb1349bac5;
-                        newFolder.Tag = strSource;
+                        TreeNode newFile = this.cae9e60a6c72374e3e09672fb1349bac5;
+                        newFile.Tag = strSource;
                     }
 
                 }
@@ -774,8 +774,8 @@ namespace EMLConverterWizard
                                 // node is taken from the field, not from the Invoke result.
                                 this.Invoke(new Add(AddNode), firstExpNode, strMbx, 23, 23);
                                
-                                TreeNode newFolder = this.cae9e60a6c72374e3e09672fb1349bac5;
-                                newFolder.Tag = strsingleMbx;
+                                TreeNode newFile = this.cae9e60a6c72374e3e09672fb1349bac5;
+                                newFile.Tag = strsingleMbx;
                             }
                         }
                         // The first file becomes the dialog's current file name, and that name is
